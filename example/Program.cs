@@ -1,5 +1,4 @@
 using System;
-using BirdDatabase;
 
 namespace BirdDatabase.Example
 {

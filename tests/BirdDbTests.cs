@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using BirdDatabase;
 using Xunit;
 
 namespace BirdDatabase.Tests
@@ -104,10 +103,10 @@ namespace BirdDatabase.Tests
             birds.Add(Bird("BLUT", 2, 2));
 
             birds.Sort(new BirdComparer());
-            Assert.Equal(new string[] { "ROBI", "BLUT", "WREN" }, birds.ConvertAll(b => b.Code).ToArray());
+            Assert.Equal(new string[] { "ROBI", "BLUT", "WREN" }, birds.ConvertAll(b => b.Code));
 
             birds.Sort(new BirdDisplayComparer());
-            Assert.Equal(new string[] { "WREN", "BLUT", "ROBI" }, birds.ConvertAll(b => b.Code).ToArray());
+            Assert.Equal(new string[] { "WREN", "BLUT", "ROBI" }, birds.ConvertAll(b => b.Code));
         }
 
         [Fact]
